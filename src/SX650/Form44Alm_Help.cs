@@ -186,12 +186,12 @@ namespace SX650
 
         private void button2_MouseLeave(object sender, EventArgs e)
         {
-            this.button2_MouseLeave();
+            this.button2_MouseLeave2();
         }
 
         private void button2_MouseMove(object sender, MouseEventArgs e)
         {
-            this.button2_MouseMove();
+            this.button2_MouseMove2();
         }
 
         private void Form44Alm_Help_Load(object sender, EventArgs e)

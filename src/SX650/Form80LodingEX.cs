@@ -4,7 +4,6 @@ namespace SX650
     using System.ComponentModel;
     using System.Diagnostics;
     using System.Drawing;
-    using System.Reflection;
     using System.Resources;
     using System.Runtime;
     using System.Runtime.InteropServices;
@@ -249,7 +248,7 @@ namespace SX650
                 this.tComm = null;
             }
             this.f_end = true;
-            Module.SetProcessWorkingSetSize(Module.GetCurrentProcess(), uint.MaxValue, uint.MaxValue);
+            Module.zSetProcessWorkingSetSize();
         }
 
         private void Form80LodingEX_Load(object sender, EventArgs e)

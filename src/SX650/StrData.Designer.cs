@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace SX650
 {
-	public class StrData
+	public partial class StrData
 	{
 		protected void Dispose(bool disposing)
 		{
