@@ -106,35 +106,31 @@ namespace SX650
 
         private void button4_Click2()
         {
-            SaveFileDialog dialog = new SaveFileDialog();
-            dialog.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
-            if (dialog.ShowDialog(this) == DialogResult.OK)
-            {
-                this.CsvExec(dialog.FileName, true);
-            }
+            this.CsvExec(new SaveFileDialog(), true);
         }
 
         private void button5_Click2()
         {
-            OpenFileDialog dialog = new OpenFileDialog();
-            dialog.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
-            if (dialog.ShowDialog(this) == DialogResult.OK)
-            {
-                this.CsvExec(dialog.FileName, false);
-            }
+            this.CsvExec(new OpenFileDialog(), false);
         }
 
         /// <summary>
-        /// The window counts sequences from 1; SetupCsv takes them from 0.
+        /// Saves or loads the chosen sequence at the path the dialog asks for. The window counts
+        /// sequences from 1; SetupCsv takes them from 0.
         /// </summary>
-        private void CsvExec(string path, bool save)
+        private void CsvExec(FileDialog dialog, bool save)
         {
+            dialog.Filter = "CSV files (*.csv)|*.csv|All files (*.*)|*.*";
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
             int mode = this.comboBox1.SelectedIndex;
             int no;
             int.TryParse(this.textBox1.Text, out no);
             no = Module.zIndex(no - 1, (mode == 0) ? 64 : 32);
             this.textBox1.Text = (no + 1).ToString();
-            SetupCsv csv = new SetupCsv(path, mode, no);
+            SetupCsv csv = new SetupCsv(dialog.FileName, mode, no);
             if (save)
             {
                 csv.save_exec();
