@@ -7,6 +7,11 @@ namespace SX650.Tests
 {
 	public class AlmHelpTests
 	{
+		public AlmHelpTests()
+		{
+			Assert.NotNull(App.Main);
+		}
+
 		private static void MouseUp(Control control, int x, int y)
 		{
 			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });

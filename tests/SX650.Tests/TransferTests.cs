@@ -19,6 +19,7 @@ namespace SX650.Tests
 
 		public TransferTests()
 		{
+			Assert.NotNull(App.Main);
 			Assert.Equal(1, Module.SetupProfOf(Module.pSetupProf).myAcount.bComPort);
 		}
 
