@@ -45,6 +45,7 @@ namespace SX650
         /// </summary>
         public static RS_Comm Open(int mode, int port)
         {
+            // Read and write access, an existing port.
             int h = Module.CreateFile("COM" + port, 0xC0000000u, 0u, null, 3u, 0u, 0);
             if (h == -1)
             {
@@ -67,6 +68,7 @@ namespace SX650
                 return null;
             }
             Module.SetupComm(h, 4096u, 4096u);
+            // Drops whatever either queue still holds.
             Module.PurgeComm(h, 15u);
             return new RS_Comm(h, mode);
         }
