@@ -34,6 +34,8 @@ namespace SX650
             this.label1.ImageIndex = 0;
             this.label3.ImageList = str.imageList_button00;
             this.label3.ImageIndex = 0;
+            // label4 is added first and covers CANCEL; the button comes to the front.
+            this.label3.BringToFront();
         }
 
         private unsafe void Form80LodingEX_Load2()

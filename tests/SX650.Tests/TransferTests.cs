@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -91,6 +93,15 @@ namespace SX650.Tests
 			Process.Start("kill", "-STOP " + device.Id).WaitForExit();
 			Assert.Equal(DialogResult.Cancel, App.ShowDialog(new Form80LodingEX(1)));
 			Assert.Equal("The device does not answer.", App.LastMessage);
+			// A click on CANCEL, where the dialog shows it, ends that wait with no message.
+			Form80LodingEX form = new Form80LodingEX(1);
+			Assert.Equal(DialogResult.Cancel, App.ShowDialog(form, () =>
+			{
+				Control cancel = form.GetChildAtPoint(new Point(180, 147));
+				MouseEventArgs up = new MouseEventArgs(MouseButtons.Left, 1, 180 - cancel.Left, 147 - cancel.Top, 0);
+				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cancel, new object[] { up });
+			}));
+			Assert.Null(App.LastMessage);
 		}
 	}
 }
