@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,11 +11,6 @@ namespace SX650.Tests
 			Assert.NotNull(App.Main);
 		}
 
-		private static void MouseUp(Control control, int x, int y)
-		{
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
-		}
-
 		[Fact]
 		public void HelpShowsItsTextsAndSetClosesIt()
 		{
@@ -27,11 +21,11 @@ namespace SX650.Tests
 			DialogResult result = App.ShowDialog(help, () =>
 			{
 				texts = string.Join("|", help.Controls.OfType<Label>().Select(label => label.Text));
-				MouseUp(set, -5, -5);
+				App.MouseUp(set, -5, -5);
 			}, () =>
 			{
 				openAfterOutside = help.Visible && help.DialogResult == DialogResult.None;
-				MouseUp(set, 10, 10);
+				App.MouseUp(set, 10, 10);
 			});
 			Assert.Equal(DialogResult.OK, result);
 			Assert.True(openAfterOutside);

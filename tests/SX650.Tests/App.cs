@@ -28,6 +28,12 @@ namespace SX650.Tests
 			return dir;
 		}
 
+		/// <summary>Releases the left button at the control's client point x, y.</summary>
+		public static void MouseUp(Control control, int x, int y)
+		{
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+		}
+
 		/// <summary>
 		/// Shows the dialog as the main window does, runs one step each 200 ms while it is open,
 		/// and closes each message box it opens, keeping its text. A dialog still open 30 s after

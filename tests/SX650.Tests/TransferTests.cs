@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -98,8 +97,7 @@ namespace SX650.Tests
 			Assert.Equal(DialogResult.Cancel, App.ShowDialog(form, () =>
 			{
 				Control cancel = form.GetChildAtPoint(new Point(180, 147));
-				MouseEventArgs up = new MouseEventArgs(MouseButtons.Left, 1, 180 - cancel.Left, 147 - cancel.Top, 0);
-				typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cancel, new object[] { up });
+				App.MouseUp(cancel, 180 - cancel.Left, 147 - cancel.Top);
 			}));
 			Assert.Null(App.LastMessage);
 		}
