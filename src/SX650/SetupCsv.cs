@@ -161,9 +161,7 @@ namespace SX650
 						while (col < 100)
 						{
 							int comma = lines[row].IndexOf(",", start);
-							// A comma at index 0 also counts as no separator, so a line starting
-							// with a comma becomes one cell holding the whole line.
-							if (comma <= 0)
+							if (comma < 0)
 							{
 								this.data[row, col] = lines[row].Substring(start, lines[row].Length - start);
 								break;

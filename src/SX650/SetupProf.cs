@@ -136,9 +136,7 @@ namespace SX650
 						while (col < 20)
 						{
 							int comma = lines[row].IndexOf(",", start);
-							// A comma at index 0 is not treated as a separator, so the whole line
-							// lands in one cell.
-							if (comma <= 0)
+							if (comma < 0)
 							{
 								this.data[row, col] = lines[row].Substring(start, lines[row].Length - start);
 								break;
