@@ -1157,10 +1157,11 @@ internal partial class Module
 	/// </summary>
 	public static void SX_line(Graphics gf, int x1, int y1, int x2, int y2)
 	{
-		Pen pen = new Pen(Color.FromArgb(32, 48, 64));
-		Pen pen2 = new Pen(Color.FromArgb(128, 144, 176));
-		gf.DrawLine(pen, x1, y1, x2, y2);
-		gf.DrawLine(pen2, x1 + 1, y1 + 1, x2 + 1, y2 + 1);
+		using (Pen pen = new Pen(Color.FromArgb(32, 48, 64)), pen2 = new Pen(Color.FromArgb(128, 144, 176)))
+		{
+			gf.DrawLine(pen, x1, y1, x2, y2);
+			gf.DrawLine(pen2, x1 + 1, y1 + 1, x2 + 1, y2 + 1);
+		}
 	}
 
 	/// <summary>

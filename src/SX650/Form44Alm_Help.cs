@@ -156,7 +156,10 @@ namespace SX650
         /// </summary>
         private void label3_Click2()
         {
-            new Form442AlmTmon().ShowDialog();
+            using (Form442AlmTmon form = new Form442AlmTmon())
+            {
+                form.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -165,7 +168,10 @@ namespace SX650
         /// </summary>
         private void label5_Click2()
         {
-            new Form443AlmSchd().ShowDialog();
+            using (Form443AlmSchd form = new Form443AlmSchd())
+            {
+                form.ShowDialog();
+            }
         }
 
         private void label7_Click2()

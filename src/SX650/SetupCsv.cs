@@ -41,32 +41,33 @@ namespace SX650
 			{
 				// FileMode.Create truncates the file before writing. A failure part way through
 				// leaves it partial, and the failure is reported only through reboot.
-				StreamWriter writer = new StreamWriter(new FileStream(this.datafile, FileMode.Create), Encoding.GetEncoding("Shift-JIS"));
-				for (int row = 0; row < this.line_num; row++)
+				using (StreamWriter writer = new StreamWriter(new FileStream(this.datafile, FileMode.Create), Encoding.GetEncoding("Shift-JIS")))
 				{
-					string text = "";
-					int col = 0;
-					// A row whose cells are all null is written as an empty line, which keeps
-					// later rows at their line positions.
-					while (col < 100 && this.data[row, col] == null)
+					for (int row = 0; row < this.line_num; row++)
 					{
-						col++;
-					}
-					if (col != 100)
-					{
-						text = this.data[row, 0];
-						col = 1;
-						// Joining stops at the first null cell, so any value after a gap in a row
-						// is not written.
-						while (col < 100 && this.data[row, col] != null)
+						string text = "";
+						int col = 0;
+						// A row whose cells are all null is written as an empty line, which keeps
+						// later rows at their line positions.
+						while (col < 100 && this.data[row, col] == null)
 						{
-							text = text + "," + this.data[row, col];
 							col++;
 						}
+						if (col != 100)
+						{
+							text = this.data[row, 0];
+							col = 1;
+							// Joining stops at the first null cell, so any value after a gap in a row
+							// is not written.
+							while (col < 100 && this.data[row, col] != null)
+							{
+								text = text + "," + this.data[row, col];
+								col++;
+							}
+						}
+						writer.WriteLine(text);
 					}
-					writer.WriteLine(text);
 				}
-				writer.Close();
 			}
 			catch (Exception)
 			{

@@ -27,28 +27,29 @@ namespace SX650
 			this.Inc_line_num();
 			try
 			{
-				StreamWriter writer = new StreamWriter(new FileStream(this.datafile, FileMode.Create));
-				for (int row = 0; row < this.line_num; row++)
+				using (StreamWriter writer = new StreamWriter(new FileStream(this.datafile, FileMode.Create)))
 				{
-					string text = "";
-					int col = 0;
-					while (col < 20 && this.data[row, col] == null)
+					for (int row = 0; row < this.line_num; row++)
 					{
-						col++;
-					}
-					if (col != 20)
-					{
-						text = this.data[row, 0];
-						col = 1;
-						while (col < 20 && this.data[row, col] != null)
+						string text = "";
+						int col = 0;
+						while (col < 20 && this.data[row, col] == null)
 						{
-							text = text + "," + this.data[row, col];
 							col++;
 						}
+						if (col != 20)
+						{
+							text = this.data[row, 0];
+							col = 1;
+							while (col < 20 && this.data[row, col] != null)
+							{
+								text = text + "," + this.data[row, col];
+								col++;
+							}
+						}
+						writer.WriteLine(text);
 					}
-					writer.WriteLine(text);
 				}
-				writer.Close();
 			}
 			catch (Exception)
 			{
