@@ -140,21 +140,21 @@ internal partial class Module
 	/// Reads the GCHandle stored in the first 4 bytes of the native slot and returns its target as
 	/// SetupProf. The slot must hold a live handle created by SetupProfHandleInit.
 	/// </summary>
-	public unsafe static SetupProf SetupProfOf(c* e)
+	public unsafe static SetupProf SetupProfOf(SetupProfSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
 		return (SetupProf)gCHandle.Target;
 	}
 
-	public unsafe static StrData StrDataOf(d* e)
+	public unsafe static StrData StrDataOf(StrDataSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
 		return (StrData)gCHandle.Target;
 	}
 
-	public unsafe static SX650.MainForm MainFormOf(i* e)
+	public unsafe static SX650.MainForm MainFormOf(MainFormSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -669,7 +669,7 @@ internal partial class Module
 	/// be released with SetupProfHandleFree, or it is never freed.
 	/// </summary>
 	[SpecialName]
-	public unsafe static c* SetupProfHandleInit(c* e)
+	public unsafe static SetupProfSlot* SetupProfHandleInit(SetupProfSlot* e)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
 		IntPtr ptr = (IntPtr)gCHandle;
@@ -681,7 +681,7 @@ internal partial class Module
 	/// Frees the handle and then zeroes the slot. Calling this a second time builds a handle from
 	/// 0.
 	/// </summary>
-	public unsafe static void SetupProfHandleFree(c* e)
+	public unsafe static void SetupProfHandleFree(SetupProfSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -689,7 +689,7 @@ internal partial class Module
 		*(int*)e = 0;
 	}
 
-	public unsafe static c* SetupProfHandleAssign(c* e, SetupProf t)
+	public unsafe static SetupProfSlot* SetupProfHandleAssign(SetupProfSlot* e, SetupProf t)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -697,7 +697,7 @@ internal partial class Module
 		return e;
 	}
 
-	public unsafe static SetupProf SetupProfTarget(c* e)
+	public unsafe static SetupProf SetupProfTarget(SetupProfSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -705,7 +705,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static d* StrDataHandleInit(d* e)
+	public unsafe static StrDataSlot* StrDataHandleInit(StrDataSlot* e)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
 		IntPtr ptr = (IntPtr)gCHandle;
@@ -713,7 +713,7 @@ internal partial class Module
 		return e;
 	}
 
-	public unsafe static void StrDataHandleFree(d* e)
+	public unsafe static void StrDataHandleFree(StrDataSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -721,7 +721,7 @@ internal partial class Module
 		*(int*)e = 0;
 	}
 
-	public unsafe static d* StrDataHandleAssign(d* e, StrData t)
+	public unsafe static StrDataSlot* StrDataHandleAssign(StrDataSlot* e, StrData t)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -729,7 +729,7 @@ internal partial class Module
 		return e;
 	}
 
-	public unsafe static StrData StrDataTarget(d* e)
+	public unsafe static StrData StrDataTarget(StrDataSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -737,7 +737,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static i* MainFormHandleInit(i* e)
+	public unsafe static MainFormSlot* MainFormHandleInit(MainFormSlot* e)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
 		IntPtr ptr = (IntPtr)gCHandle;
@@ -745,7 +745,7 @@ internal partial class Module
 		return e;
 	}
 
-	public unsafe static void MainFormHandleFree(i* e)
+	public unsafe static void MainFormHandleFree(MainFormSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -753,7 +753,7 @@ internal partial class Module
 		*(int*)e = 0;
 	}
 
-	public unsafe static i* MainFormHandleAssign(i* e, SX650.MainForm t)
+	public unsafe static MainFormSlot* MainFormHandleAssign(MainFormSlot* e, SX650.MainForm t)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -761,7 +761,7 @@ internal partial class Module
 		return e;
 	}
 
-	public unsafe static SX650.MainForm MainFormTarget(i* e)
+	public unsafe static SX650.MainForm MainFormTarget(MainFormSlot* e)
 	{
 		IntPtr ptr = new IntPtr(*(int*)e);
 		GCHandle gCHandle = (GCHandle)ptr;
@@ -779,7 +779,7 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.dc* RebindAllocatorInit(std.dc* e, std.dc* __unnamed000)
+	public unsafe static std.rebind_allocator* RebindAllocatorInit(std.rebind_allocator* e, std.rebind_allocator* __unnamed000)
 	{
 		return e;
 	}
@@ -807,7 +807,7 @@ internal partial class Module
 	{
 		int ptr = *(int*)_Right;
 		*(int*)e = ptr;
-		Module.ts(ptr);
+		Module.LocaleIncref(ptr);
 		return e;
 	}
 
@@ -816,16 +816,16 @@ internal partial class Module
 	/// copying from the right-hand string, so the copy starts from a valid empty state.
 	/// </summary>
 	[SpecialName]
-	public unsafe static std.dd* StringCopyInit(std.dd* e, std.dd* _Right)
+	public unsafe static std.basic_string* StringCopyInit(std.basic_string* e, std.basic_string* _Right)
 	{
 		*(int*)((byte*)e + 24) = 15;
 		*(int*)((byte*)e + 20) = 0;
 		*(sbyte*)((byte*)e + 4) = 0;
-		Module.tw(e, _Right, 0u, uint.MaxValue);
+		Module.StringAssign(e, _Right, 0u, uint.MaxValue);
 		return e;
 	}
 
-	public unsafe static uint StringSize(std.dd* e)
+	public unsafe static uint StringSize(std.basic_string* e)
 	{
 		return (uint)(*(int*)((byte*)e + 20));
 	}
@@ -835,7 +835,7 @@ internal partial class Module
 	/// data lives on the heap at the pointer stored at +4. Otherwise it is stored inline starting
 	/// at +4.
 	/// </summary>
-	public unsafe static sbyte* StringChars(std.dd* e)
+	public unsafe static sbyte* StringChars(std.basic_string* e)
 	{
 		byte* source;
 		if (16 <= (uint)(*(int*)((byte*)e + 24)))
@@ -850,18 +850,18 @@ internal partial class Module
 	}
 
 	[SpecialName]
-	public unsafe static std.ds* StringValInit(std.ds* e, std.dl* _Al)
+	public unsafe static std._String_val* StringValInit(std._String_val* e, std.allocator* _Al)
 	{
 		return e;
 	}
 
 	[SpecialName]
-	public unsafe static std.dl* AllocatorInit(std.dl* e, std.dl* __unnamed000)
+	public unsafe static std.allocator* AllocatorInit(std.allocator* e, std.allocator* __unnamed000)
 	{
 		return e;
 	}
 
-	public unsafe static sbyte* StringCharsConst(std.dd* e)
+	public unsafe static sbyte* StringCharsConst(std.basic_string* e)
 	{
 		byte* source;
 		if (16 <= (uint)(*(int*)((byte*)e + 24)))
@@ -875,22 +875,22 @@ internal partial class Module
 		return (sbyte*)source;
 	}
 
-	public unsafe static void AllocatorDeallocate(std.dl* e, sbyte* _Ptr, uint __unnamed001)
+	public unsafe static void AllocatorDeallocate(std.allocator* e, sbyte* _Ptr, uint __unnamed001)
 	{
 		Module.delete(_Ptr);
 	}
 
-	public unsafe static uint StringMaxSize(std.dd* e)
+	public unsafe static uint StringMaxSize(std.basic_string* e)
 	{
 		return 4294967294u;
 	}
 
-	public unsafe static sbyte* AllocatorAllocate(std.dl* e, uint _Count)
+	public unsafe static sbyte* AllocatorAllocate(std.allocator* e, uint _Count)
 	{
 		return (sbyte*)Module.@new(_Count);
 	}
 
-	public unsafe static uint AllocatorMaxSize(std.dl* e)
+	public unsafe static uint AllocatorMaxSize(std.allocator* e)
 	{
 		return uint.MaxValue;
 	}
@@ -926,7 +926,7 @@ internal partial class Module
 		string twoLetterISOLanguageName = currentCulture.TwoLetterISOLanguageName;
 		string name = currentCulture.Name;
 		Debug.WriteLine($"sx1={twoLetterISOLanguageName} sc2={name}");
-		string[] array = new string[(int)sm];
+		string[] array = new string[LanguageCount];
 		array[0] = "en";
 		array[1] = "ja";
 		array[2] = "fr";
@@ -935,7 +935,7 @@ internal partial class Module
 		array[5] = "it";
 		array[6] = "ru";
 		array[7] = "zh";
-		string[] array2 = new string[(int)qs];
+		string[] array2 = new string[EnglishVariantCount];
 		array2[0] = "en-US";
 		array2[1] = "en-GB";
 		int result = 0;

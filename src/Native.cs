@@ -64,19 +64,19 @@ public struct __setup_ifo
 
 /// <summary>Handle slot of the program's SetupProf.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-public struct c
+public struct SetupProfSlot
 {
 }
 
 /// <summary>Handle slot of the program's StrData.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-public struct d
+public struct StrDataSlot
 {
 }
 
 /// <summary>Handle slot of the program's MainForm.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-public struct i
+public struct MainFormSlot
 {
 }
 
@@ -93,7 +93,7 @@ namespace std
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public struct dc
+	public struct rebind_allocator
 	{
 	}
 
@@ -109,17 +109,17 @@ namespace std
 
 	/// <summary>A string: chars at +4 (inline below capacity 16), size at +20, capacity at +24.</summary>
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
-	public struct dd
+	public struct basic_string
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 28)]
-	public struct ds
+	public struct _String_val
 	{
 	}
 
 	[StructLayout(LayoutKind.Sequential, Size = 1)]
-	public struct dl
+	public struct allocator
 	{
 	}
 }
@@ -127,23 +127,23 @@ namespace std
 internal partial class Module
 {
 	/// <summary>The number of languages and of English variants in get_CultureInfo.</summary>
-	public const uint sm = 8;
-	public const uint qs = 2;
+	public const int LanguageCount = 8;
+	public const int EnglishVariantCount = 2;
 
 	/// <summary>Set by RS_Comm when the device refuses (NG) a transfer.</summary>
 	public static volatile bool fReqNGend;
 
 	/// <summary>The program's handle slots and its setup block, in host byte order.</summary>
-	public unsafe static c* pSetupProf;
-	public unsafe static d* pStrData;
-	public unsafe static i* pMainForm;
+	public unsafe static SetupProfSlot* pSetupProf;
+	public unsafe static StrDataSlot* pStrData;
+	public unsafe static MainFormSlot* pMainForm;
 	public unsafe static __setup_ifo* pSetup;
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public static extern void ts(int p0);
+	public static extern void LocaleIncref(int p0);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public unsafe static extern std.dd* tw(std.dd* p0, std.dd* p1, uint p2, uint p3);
+	public unsafe static extern std.basic_string* StringAssign(std.basic_string* p0, std.basic_string* p1, uint p2, uint p3);
 
 	/// <summary>
 	/// True for an optional '-' followed by one or more digits.

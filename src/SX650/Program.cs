@@ -25,9 +25,9 @@ namespace SX650
         /// </summary>
         internal static unsafe MainForm Start(string dir)
         {
-            Module.pSetupProf = Module.SetupProfHandleInit((c*)Marshal.AllocHGlobal(sizeof(c)));
-            Module.pStrData = Module.StrDataHandleInit((d*)Marshal.AllocHGlobal(sizeof(d)));
-            Module.pMainForm = Module.MainFormHandleInit((i*)Marshal.AllocHGlobal(sizeof(i)));
+            Module.pSetupProf = Module.SetupProfHandleInit((SetupProfSlot*)Marshal.AllocHGlobal(sizeof(SetupProfSlot)));
+            Module.pStrData = Module.StrDataHandleInit((StrDataSlot*)Marshal.AllocHGlobal(sizeof(StrDataSlot)));
+            Module.pMainForm = Module.MainFormHandleInit((MainFormSlot*)Marshal.AllocHGlobal(sizeof(MainFormSlot)));
             SetupProf prof = new SetupProf(Path.Combine(dir, "Profile.ini"));
             Module.SetupProfHandleAssign(Module.pSetupProf, prof);
             if (prof.reboot)
