@@ -213,7 +213,7 @@ namespace SX650
 
         /// <summary>
         /// The timer stops first so no tick polls tComm during teardown. Stop and Join let the
-        /// worker thread finish before __dtor. tThrd must be set whenever tComm is. Nulling tComm
+        /// worker thread finish before Dispose. tThrd must be set whenever tComm is. Nulling tComm
         /// lets the close handler skip a second teardown.
         /// </summary>
         private void label3_Click2([MarshalAs(UnmanagedType.U1)] bool flag)
@@ -223,7 +223,7 @@ namespace SX650
             {
                 this.tComm.Stop();
                 this.tThrd.Join();
-                this.tComm.__dtor();
+                this.tComm.Dispose();
                 this.tComm = null;
             }
             // Setting DialogResult closes the modal form, which raises Closed.
@@ -244,7 +244,7 @@ namespace SX650
             {
                 this.tComm.Stop();
                 this.tThrd.Join();
-                this.tComm.__dtor();
+                this.tComm.Dispose();
                 this.tComm = null;
             }
             this.f_end = true;

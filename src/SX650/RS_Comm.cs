@@ -8,7 +8,7 @@ namespace SX650
     /// 0) sends 'W', the length and the program's setup block, and takes ACK, or NAK when the
     /// device refuses it. The block travels in the device's byte order.
     /// </summary>
-    public unsafe class RS_Comm
+    public unsafe class RS_Comm : IDisposable
     {
         private const byte REQ_RX = 0x52;
         private const byte REQ_TX = 0x57;
@@ -193,7 +193,7 @@ namespace SX650
             this.f_stop = true;
         }
 
-        public void __dtor()
+        public void Dispose()
         {
             Module.CloseHandle(this.hComm);
         }
