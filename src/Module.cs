@@ -100,7 +100,7 @@ internal partial class Module
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern void LockitDestroy(std._Lockit* p0);
 
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity, SpecialName]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public unsafe static extern std._Lockit* LockitCreate(std._Lockit* p0, int p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -668,7 +668,6 @@ internal partial class Module
 	/// Allocates an empty GCHandle and stores it in the slot as a 32-bit value. The handle has to
 	/// be released with SetupProfHandleFree, or it is never freed.
 	/// </summary>
-	[SpecialName]
 	public unsafe static SetupProfSlot* SetupProfHandleInit(SetupProfSlot* e)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
@@ -704,7 +703,6 @@ internal partial class Module
 		return (SetupProf)gCHandle.Target;
 	}
 
-	[SpecialName]
 	public unsafe static StrDataSlot* StrDataHandleInit(StrDataSlot* e)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
@@ -736,7 +734,6 @@ internal partial class Module
 		return (StrData)gCHandle.Target;
 	}
 
-	[SpecialName]
 	public unsafe static MainFormSlot* MainFormHandleInit(MainFormSlot* e)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
@@ -778,7 +775,6 @@ internal partial class Module
 		return (sbyte*)Module.memmove(_First1, _First2, _Count);
 	}
 
-	[SpecialName]
 	public unsafe static std.rebind_allocator* RebindAllocatorInit(std.rebind_allocator* e, std.rebind_allocator* __unnamed000)
 	{
 		return e;
@@ -787,7 +783,6 @@ internal partial class Module
 	/// <summary>
 	/// Moves the 32-bit value and zeroes the source, so only the destination still owns it.
 	/// </summary>
-	[SpecialName]
 	public unsafe static std._Timevec* TimevecMoveInit(std._Timevec* e, std._Timevec* _Right)
 	{
 		*(int*)e = *(int*)_Right;
@@ -802,7 +797,6 @@ internal partial class Module
 		return e;
 	}
 
-	[SpecialName]
 	public unsafe static std.locale* LocaleCopy(std.locale* e, std.locale* _Right)
 	{
 		int ptr = *(int*)_Right;
@@ -815,7 +809,6 @@ internal partial class Module
 	/// Sets up an empty inline string with capacity 15, length 0 and a terminating NUL before
 	/// copying from the right-hand string, so the copy starts from a valid empty state.
 	/// </summary>
-	[SpecialName]
 	public unsafe static std.basic_string* StringCopyInit(std.basic_string* e, std.basic_string* _Right)
 	{
 		*(int*)((byte*)e + 24) = 15;
@@ -849,13 +842,11 @@ internal partial class Module
 		return (sbyte*)source;
 	}
 
-	[SpecialName]
 	public unsafe static std._String_val* StringValInit(std._String_val* e, std.allocator* _Al)
 	{
 		return e;
 	}
 
-	[SpecialName]
 	public unsafe static std.allocator* AllocatorInit(std.allocator* e, std.allocator* __unnamed000)
 	{
 		return e;
@@ -1144,7 +1135,6 @@ internal partial class Module
 		ptr[1] = b;
 	}
 
-	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool InputKeyCheck(int no)
 	{
 		// The high bit of GetAsyncKeyState shows that the key is currently held down.
@@ -1291,7 +1281,6 @@ internal partial class Module
 		return b;
 	}
 
-	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool CyoufukuCheck(int nn, int xx, int year, int month)
 	{
 		return false;
@@ -1301,7 +1290,6 @@ internal partial class Module
 	/// Each zDate holds a start at +0 and an end at +4. The method checks whether the ranges n and
 	/// x overlap, and if they do, whether m also overlaps the later of the two starts.
 	/// </summary>
-	[return: MarshalAs(UnmanagedType.U1)]
 	public unsafe static bool CheckTimeChoufuku(__s_zDate* n_dt, __s_zDate* x_dt, __s_zDate* m_dt)
 	{
 		int num = *(int*)n_dt;

@@ -48,7 +48,7 @@ namespace SX650
             this.InitializeComponent2();
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing && (this.components != null))
             {
@@ -216,7 +216,7 @@ namespace SX650
         /// worker thread finish before Dispose. tThrd must be set whenever tComm is. Nulling tComm
         /// lets the close handler skip a second teardown.
         /// </summary>
-        private void label3_Click2([MarshalAs(UnmanagedType.U1)] bool flag)
+        private void label3_Click2(bool flag)
         {
             this.timer1.Stop();
             if (this.tComm != null)
