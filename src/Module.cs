@@ -911,8 +911,6 @@ internal partial class Module
 	/// </summary>
 	public static int get_CultureInfo()
 	{
-		_ = CultureInfo.InstalledUICulture;
-		_ = CultureInfo.CurrentUICulture;
 		CultureInfo currentCulture = CultureInfo.CurrentCulture;
 		string twoLetterISOLanguageName = currentCulture.TwoLetterISOLanguageName;
 		string name = currentCulture.Name;
@@ -969,8 +967,7 @@ internal partial class Module
 	/// </summary>
 	public static string _zr_box(int x)
 	{
-		string result = ((x != 0) ? x.ToString() : "");
-		return result;
+		return (x != 0) ? x.ToString() : "";
 	}
 
 	/// <summary>
@@ -1003,21 +1000,7 @@ internal partial class Module
 	/// </summary>
 	public static Rectangle CalcCenter(Rectangle pa, Rectangle my)
 	{
-		Point location = pa.Location;
-		int y = location.Y;
-		Point location2 = pa.Location;
-		int x = location2.X;
-		Size size = pa.Size;
-		int height = size.Height;
-		Size size2 = pa.Size;
-		int width = size2.Width;
-		Size size3 = my.Size;
-		int height2 = size3.Height;
-		Size size4 = my.Size;
-		int width2 = size4.Width;
-		Rectangle result = default(Rectangle);
-		result = new Rectangle(width / 2 - width2 / 2 + x, height / 2 - height2 / 2 + y, width2, height2);
-		return result;
+		return new Rectangle(pa.Width / 2 - my.Width / 2 + pa.X, pa.Height / 2 - my.Height / 2 + pa.Y, my.Width, my.Height);
 	}
 
 	/// <summary>
@@ -1138,7 +1121,7 @@ internal partial class Module
 	public static bool InputKeyCheck(int no)
 	{
 		// The high bit of GetAsyncKeyState shows that the key is currently held down.
-		return (((short)GetAsyncKeyState(no) >> 15) & 1) != 0;
+		return ((GetAsyncKeyState(no) >> 15) & 1) != 0;
 	}
 
 	/// <summary>
@@ -1277,8 +1260,7 @@ internal partial class Module
 			num5 = year - 1;
 			num4 = num + 12;
 		}
-		byte b = (byte)(1 << (num5 / 4 + (num5 + ((num4 * 13 + 8) / 5 + num5 / 400 - num5 / 100)) + num3) % 7);
-		return b;
+		return (byte)(1 << (num5 / 4 + (num5 + ((num4 * 13 + 8) / 5 + num5 / 400 - num5 / 100)) + num3) % 7);
 	}
 
 	public static bool CyoufukuCheck(int nn, int xx, int year, int month)
@@ -1292,15 +1274,15 @@ internal partial class Module
 	/// </summary>
 	public unsafe static bool CheckTimeChoufuku(__s_zDate* n_dt, __s_zDate* x_dt, __s_zDate* m_dt)
 	{
-		int num = *(int*)n_dt;
-		int num2 = *(int*)x_dt;
+		int nStart = n_dt->start;
+		int xStart = x_dt->start;
 		bool result;
-		if (num < num2)
+		if (nStart < xStart)
 		{
-			int num3 = *(int*)((byte*)n_dt + 4);
-			if (num3 > num2)
+			int nEnd = n_dt->end;
+			if (nEnd > xStart)
 			{
-				result = num2 < *(int*)((byte*)m_dt + 4) && num3 > *(int*)m_dt;
+				result = xStart < m_dt->end && nEnd > m_dt->start;
 			}
 			else
 			{
@@ -1309,10 +1291,10 @@ internal partial class Module
 		}
 		else
 		{
-			int num4 = *(int*)((byte*)x_dt + 4);
-			if (num4 > num)
+			int xEnd = x_dt->end;
+			if (xEnd > nStart)
 			{
-				result = num < *(int*)((byte*)m_dt + 4) && num4 > *(int*)m_dt;
+				result = nStart < m_dt->end && xEnd > m_dt->start;
 			}
 			else
 			{

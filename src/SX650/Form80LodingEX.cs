@@ -285,7 +285,7 @@ namespace SX650
         private void Form80LodingEX_KeyDown(object sender, KeyEventArgs e)
         {
             // Only Escape cancels, and Enter is ignored.
-            if ((e.KeyCode != Keys.Enter) && (e.KeyCode == Keys.Escape))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.label3_Click2(false);
             }

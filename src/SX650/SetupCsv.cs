@@ -93,7 +93,6 @@ namespace SX650
 		{
 			// copied records whether the template copy succeeded. Only then is the loaded content
 			// saved back through this class's own writer.
-			bool expected = true;
 			FileStream fileStream = null;
 			bool copied = false;
 			string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
@@ -121,7 +120,7 @@ namespace SX650
 			// A zero row count from LoadData counts as a failed load and sets reboot.
 			if (this.LoadData(fileStream) != 0)
 			{
-				if (copied == expected)
+				if (copied)
 				{
 					this.save_exec();
 				}
@@ -150,7 +149,6 @@ namespace SX650
 			while (count < 100);
 			reader.Close();
 			this.line_num = count;
-			row = 0;
 			if (0 < this.line_num)
 			{
 				do

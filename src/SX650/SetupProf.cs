@@ -60,7 +60,6 @@ namespace SX650
 
 		private void NgNewLoad()
 		{
-			bool expected = true;
 			FileStream fileStream = null;
 			bool copied = false;
 			// The existing file is deleted before the bundled template is copied over it. If the
@@ -93,7 +92,7 @@ namespace SX650
 			{
 				// After a template copy, lang_init runs before saving, so language settings are
 				// applied on top of the template values.
-				if (copied == expected)
+				if (copied)
 				{
 					this.lang_init();
 					this.save_exec();
@@ -123,7 +122,6 @@ namespace SX650
 			while (count < 100);
 			reader.Close();
 			this.line_num = count;
-			row = 0;
 			if (0 < this.line_num)
 			{
 				do
