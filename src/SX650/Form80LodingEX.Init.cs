@@ -15,7 +15,7 @@ namespace SX650
             this.timer1.Interval = 500;
             this.progressBar1.Maximum = 0x2cd3c;
             // About 17 seconds, the time the block takes at 115200 baud, in 500 ms ticks.
-            this.progresInc = 0x2cd3c / 34;
+            this.progresInc = this.progressBar1.Maximum / 34;
             if (this.mode_no == 1)
             {
                 this.Text = "Receive";

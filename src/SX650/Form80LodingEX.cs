@@ -189,14 +189,14 @@ namespace SX650
                     }
                     // This cap must not exceed progressBar1.Maximum, or assigning Value throws
                     // ArgumentOutOfRangeException.
-                    if (progres >= 0x2cd3b)
+                    if (progres >= this.progressBar1.Maximum - 1)
                     {
-                        progres = 0x2cd3b;
+                        progres = this.progressBar1.Maximum - 1;
                     }
                     this.progressBar1.Value = progres;
                     // progresInc must be nonzero here. For example, progres 83612 and step 500
                     // give (183612 - 83612) / 500 / 2 = 100 with integer division.
-                    int num = (0x2cd3c - progres) / progresInc / 2;
+                    int num = (this.progressBar1.Maximum - progres) / progresInc / 2;
                     Debug.WriteLine(string.Format("残り {0} 秒", num));
                     this.image_count++;
                     // Keeps the frame index between 0 and 4, so label1's image list needs five
