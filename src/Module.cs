@@ -915,25 +915,25 @@ internal partial class Module
 		string twoLetterISOLanguageName = currentCulture.TwoLetterISOLanguageName;
 		string name = currentCulture.Name;
 		Debug.WriteLine($"sx1={twoLetterISOLanguageName} sc2={name}");
-		string[] array = new string[LanguageCount];
-		array[0] = "en";
-		array[1] = "ja";
-		array[2] = "fr";
-		array[3] = "es";
-		array[4] = "de";
-		array[5] = "it";
-		array[6] = "ru";
-		array[7] = "zh";
-		string[] array2 = new string[EnglishVariantCount];
-		array2[0] = "en-US";
-		array2[1] = "en-GB";
+		string[] languages = new string[LanguageCount];
+		languages[0] = "en";
+		languages[1] = "ja";
+		languages[2] = "fr";
+		languages[3] = "es";
+		languages[4] = "de";
+		languages[5] = "it";
+		languages[6] = "ru";
+		languages[7] = "zh";
+		string[] englishNames = new string[EnglishVariantCount];
+		englishNames[0] = "en-US";
+		englishNames[1] = "en-GB";
 		int result = 0;
-		for (int num = 0; num < array.Length; num++)
+		for (int num = 0; num < languages.Length; num++)
 		{
-			if (string.Compare(twoLetterISOLanguageName, array[num]) == 0)
+			if (string.Compare(twoLetterISOLanguageName, languages[num]) == 0)
 			{
 				result = num;
-				if (num == 0 && string.Compare(name, array2[1]) == 0)
+				if (num == 0 && string.Compare(name, englishNames[1]) == 0)
 				{
 					result = 8;
 				}
@@ -1172,8 +1172,8 @@ internal partial class Module
 		// Decides February's length by comparing weekday offsets for this year and the previous
 		// one. When they differ in the way the formula checks, February has 28 days, and otherwise
 		// 29.
-		int num = year - 1;
-		if ((year + (year / 400 - year / 100) + year / 4 + 10) % 7 != (num + (num / 400 - num / 100) + num / 4 + 61) % 7)
+		int lastYear = year - 1;
+		if ((year + (year / 400 - year / 100) + year / 4 + 10) % 7 != (lastYear + (lastYear / 400 - lastYear / 100) + lastYear / 4 + 61) % 7)
 		{
 			return 28;
 		}
@@ -1227,40 +1227,40 @@ internal partial class Module
 	/// </summary>
 	public static byte CalcWeekfromMinute(int year, int st_min)
 	{
-		int num = 1;
-		int num2;
+		int month = 1;
+		int monthMinutes;
 		while (true)
 		{
-			num2 = CalcDayNum(year, num) * 1440;
-			if (st_min < num2)
+			monthMinutes = CalcDayNum(year, month) * 1440;
+			if (st_min < monthMinutes)
 			{
 				break;
 			}
-			st_min -= num2;
-			num++;
-			if (num - 1 >= 12)
+			st_min -= monthMinutes;
+			month++;
+			if (month - 1 >= 12)
 			{
 				break;
 			}
 		}
-		int num3 = 1;
+		int day = 1;
 		while (st_min >= 1440)
 		{
 			st_min -= 1440;
-			num3++;
-			if (num3 >= 32)
+			day++;
+			if (day >= 32)
 			{
 				break;
 			}
 		}
-		int num4 = num;
-		int num5 = year;
-		if (num == 1 || num == 2)
+		int weekMonth = month;
+		int weekYear = year;
+		if (month == 1 || month == 2)
 		{
-			num5 = year - 1;
-			num4 = num + 12;
+			weekYear = year - 1;
+			weekMonth = month + 12;
 		}
-		return (byte)(1 << (num5 / 4 + (num5 + ((num4 * 13 + 8) / 5 + num5 / 400 - num5 / 100)) + num3) % 7);
+		return (byte)(1 << (weekYear / 4 + (weekYear + ((weekMonth * 13 + 8) / 5 + weekYear / 400 - weekYear / 100)) + day) % 7);
 	}
 
 	public static bool CyoufukuCheck(int nn, int xx, int year, int month)
