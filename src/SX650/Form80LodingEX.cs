@@ -196,8 +196,8 @@ namespace SX650
                     this.progressBar1.Value = progres;
                     // progresInc must be nonzero here. For example, progres 83612 and step 500
                     // give (183612 - 83612) / 500 / 2 = 100 with integer division.
-                    int num = (this.progressBar1.Maximum - progres) / progresInc / 2;
-                    Debug.WriteLine(string.Format("残り {0} 秒", num));
+                    int secondsLeft = (this.progressBar1.Maximum - progres) / progresInc / 2;
+                    Debug.WriteLine(string.Format("残り {0} 秒", secondsLeft));
                     this.image_count++;
                     // Keeps the frame index between 0 and 4, so label1's image list needs five
                     // images.
@@ -216,7 +216,7 @@ namespace SX650
         /// worker thread finish before Dispose. tThrd must be set whenever tComm is. Nulling tComm
         /// lets the close handler skip a second teardown.
         /// </summary>
-        private void label3_Click2(bool flag)
+        private void label3_Click2(bool ok)
         {
             this.timer1.Stop();
             if (this.tComm != null)
@@ -227,7 +227,7 @@ namespace SX650
                 this.tComm = null;
             }
             // Setting DialogResult closes the modal form, which raises Closed.
-            if (!flag)
+            if (!ok)
             {
                 base.DialogResult = DialogResult.Cancel;
             }
